@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown is first, so it is the default value 0.
+        /// </summary>
+        Unknown,
+        Male,
+        Female,
+    }
+}
