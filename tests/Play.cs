@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Drives the host's scenes as a player does: taps, waits and reads the screen.</summary>
+public static class Play
+{
+	/// <summary>Starts the program on a fresh settings file, with the given settings already chosen.</summary>
+	public static void Start(int seed, params (string key, int value)[] settings)
+	{
+		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "cardgame-test-" + Guid.NewGuid() + ".txt");
+		UnityEngine.Random.InitState(seed);
+		Scenes.Register();
+		Engine.Errors.Clear();
+		Engine.LoadScene("menu_scene");
+		Engine.Run(1f);
+		foreach (var s in settings) PlayerPrefs.SetInt(s.key, s.value);
+		Engine.LoadScene("menu_scene");
+		Engine.Run(0.5f);
+	}
+
+	public static void Tap(string name)
+	{
+		Assert.True(Program.Tap(name), name + " is not on the screen:\n" + Program.Screen());
+	}
+
+	public static void Wait(float seconds) { Engine.Run(seconds); }
+
+	public static string Text(string name) { return Program.Find(name).GetComponent<TextMesh>().text; }
+
+	public static bool Shown(string name) { return Program.Find(name) != null; }
+
+	/// <summary>Waits until the condition holds, failing after the given seconds of play.</summary>
+	public static void Until(Func<bool> done, float seconds = 120f)
+	{
+		for (float t = 0f; !done(); t += 0.1f)
+		{
+			Assert.True(t < seconds, "timed out; screen:\n" + Program.Screen());
+			Engine.Run(0.1f);
+		}
+	}
+
+	/// <summary>Human seats' cards in hand, as card names.</summary>
+	public static string[] Hand(int row)
+	{
+		int[,] cards = Application.loadedLevel == 4 ? ZClass.PlayerCardsGom : ZClass.PlayerCards;
+		return Enumerable.Range(0, cards.GetLength(1)).Select(i => cards[row, i]).Where(c => c != 0).Select(c => "" + c).ToArray();
+	}
+
+	static bool MyTurn(int seat)
+	{
+		return ZClass.elReady && !ZClass.handOver && ZClass.playTurn == seat && (seat == 1 ? ZClass.playerOneBool : ZClass.playerThreeBool);
+	}
+
+	/// <summary>Plays tricks until the score board is up: on a human seat's turn, tries its cards in order until one goes.</summary>
+	public static int PlayRound(params int[] humanSeats)
+	{
+		int refused = 0;
+		Until(() =>
+		{
+			foreach (int seat in humanSeats)
+				if (MyTurn(seat) && Shown("pause"))
+				{
+					foreach (string card in Hand(seat - 1))
+					{
+						Tap(card);
+						Wait(0.1f);
+						if (!MyTurn(seat)) break;
+						refused++;
+					}
+				}
+			return Shown("continue") || Shown("returnToMenu") && !Shown("pause");
+		}, 400f);
+		return refused;
+	}
+}
