@@ -107,6 +107,8 @@ public static class Program
 			string shown = text == null ? "" : "  \"" + text.text.Replace("\n", " / ") + "\"";
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "  {0} ({1:0.0}, {2:0.0}){3}", o.name, o.transform.position.x, o.transform.position.y, shown));
 		}
+		GameObject music = GameObject.FindGameObjectWithTag("sound");
+		if (music != null) lines.Add("music: " + (music.audio.isPlaying ? "playing" : "stopped"));
 		bool gom = Application.loadedLevel == 4;
 		int[,] cards = gom ? ZClass.PlayerCardsGom : ZClass.PlayerCards;
 		HashSet<string> held = new HashSet<string>();

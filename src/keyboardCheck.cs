@@ -12,15 +12,15 @@ public class keyboardCheck : MonoBehaviour {
 			if(gameObject.name=="You") {
 				gameObject.GetComponent<TextMesh>().text = "1. Oyuncu";
 				PlayerPrefs.SetString("Player1","1. Oyuncu");
-			} else if(gameObject.name=="Rival2") {
+			} else if(gameObject.name=="Deniz") {
 				gameObject.GetComponent<TextMesh>().text = "2. Oyuncu";
 				PlayerPrefs.SetString("Player2","2. Oyuncu");
 			}
-			 else if(gameObject.name=="Rival3") {
+			 else if(gameObject.name=="Yildo") {
 				gameObject.GetComponent<TextMesh>().text = "3. Oyuncu";
 				PlayerPrefs.SetString("Player3","3. Oyuncu");
 			}
-			 else if(gameObject.name=="Rival4") {
+			 else if(gameObject.name=="Arzu") {
 				gameObject.GetComponent<TextMesh>().text = "4. Oyuncu";
 				PlayerPrefs.SetString("Player4","4. Oyuncu");
 			}
