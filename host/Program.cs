@@ -104,12 +104,13 @@ public static class Program
 			Renderer r = o.GetComponent<Renderer>();
 			bool collider = o.GetComponent<Collider>() != null && !o.GetComponent<Collider>().isTrigger;
 			if (text == null && r == null && !collider || r != null && !r.enabled) continue;
-			string shown = text == null ? "" : "  \"" + text.text.Replace("\n", " / ") + "\"";
+			string shown = (text == null ? "" : "  \"" + text.text.Replace("\n", " / ") + "\"") + (r != null && r.material.color.a < 1f ? "  (faded)" : "");
 			lines.Add(string.Format(CultureInfo.InvariantCulture, "  {0} ({1:0.0}, {2:0.0}){3}", o.name, o.transform.position.x, o.transform.position.y, shown));
 		}
 		GameObject music = GameObject.FindGameObjectWithTag("sound");
 		if (music != null) lines.Add("music: " + (music.audio.isPlaying ? "playing" : "stopped"));
 		bool gom = Application.loadedLevel == 4;
+		if (Application.loadedLevel != 0 && ZClass.elReady) lines.Add("koz (trump suit): " + ZClass.koz);
 		int[,] cards = gom ? ZClass.PlayerCardsGom : ZClass.PlayerCards;
 		HashSet<string> held = new HashSet<string>();
 		for (int row = 0; row < 3; row += 2)

@@ -139,9 +139,9 @@ public static class Scenes
 		GameObject hud = Make("hud", 0f, 0f);
 
 		// Seat labels: 1 below, then right, top and left (gömmeli: right and left, both up).
-		float[,] seatAt = gom ? new float[,] { { 0f, -4.3f }, { 2f, 4.4f }, { -2f, 4.4f } }
-			: team ? new float[,] { { 0f, -2.5f }, { 2.2f, 1.2f }, { 0f, 2.6f }, { -2.2f, 1.2f } }
-			: new float[,] { { 0f, -4.3f }, { 2.2f, 2.4f }, { 0f, 4.4f }, { -2.2f, 2.4f } };
+		float[,] seatAt = gom ? new float[,] { { 0f, -3.6f }, { 2f, 4.6f }, { -2f, 4.6f } }
+			: team ? new float[,] { { 0f, -1.7f }, { 2.2f, 1.2f }, { 0f, 2.6f }, { -2.2f, 1.2f } }
+			: new float[,] { { 0f, -3.6f }, { 2.2f, 2.4f }, { 0f, 4.6f }, { -2.2f, 2.4f } };
 		string[] labelNames = { "You", "Ruvo", "Telo", "Zeko" };
 		GameObject[] handText = new GameObject[seats];
 		GameObject[] bids = new GameObject[seats];
@@ -151,7 +151,7 @@ public static class Scenes
 			label.AddComponent<Names>();
 			if (team && i == 2) label.AddComponent<rotasyonCheck>();
 			handText[i] = Make("el" + (i + 1), seatAt[i, 0], seatAt[i, 1] - 0.4f, 0f, hud, 0f, 0f, "");
-			bids[i] = Make("bid" + (i + 1), seatAt[i, 0] + 0.9f, seatAt[i, 1] - 0.4f, 0f, hud, 0f, 0f, "");
+			bids[i] = Make("bid" + (i + 1), seatAt[i, 0], seatAt[i, 1] - 0.8f, 0f, hud, 0f, 0f, "");
 		}
 
 		GameObject game = Make("Game", 0f, 0f);
@@ -208,13 +208,13 @@ public static class Scenes
 		}
 		else Wire<GoogleMobileAdsDemoScript>(Make("ads", 0f, 0f), buttons);
 
-		GameObject arrow = Make("arrow", 0f, seatAt[0, 1] + 0.8f, 0f, hud);
+		GameObject arrow = Make("arrow", -1.2f, seatAt[0, 1], 0f, hud);
 		arrow.AddComponent<Renderer>();
 		if (gom) Wire<arrowGom>(arrow, new { rotationSpeed = 90f });
 		else Wire<arrow>(arrow, new { rotationSpeed = 90f });
 		if (team)
 		{
-			GameObject arrow3 = Make("arrow3", 0f, 2.1f, 0f, hud);
+			GameObject arrow3 = Make("arrow3", -1.2f, seatAt[2, 1], 0f, hud);
 			arrow3.AddComponent<Renderer>();
 			Wire<arrow>(arrow3, new { rotationSpeed = 90f });
 			Wire<hidePositioning>(Make("position1", 0f, -5.1f, -1.5f, null, 6f, 1.6f), new { speed = 5f });

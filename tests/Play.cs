@@ -51,24 +51,28 @@ public static class Play
 		return Enumerable.Range(0, cards.GetLength(1)).Select(i => cards[row, i]).Where(c => c != 0).Select(c => "" + c).ToArray();
 	}
 
-	static bool MyTurn(int seat)
+	public static bool MyTurn(int seat)
 	{
 		return ZClass.elReady && !ZClass.handOver && ZClass.playTurn == seat && (seat == 1 ? ZClass.playerOneBool : ZClass.playerThreeBool);
 	}
 
-	/// <summary>Plays tricks until the score board is up: on a human seat's turn, tries its cards in order until one goes.</summary>
-	public static int PlayRound(params int[] humanSeats)
+	/// <summary>
+	/// Plays tricks until the score board is up: on a human seat's turn, taps its cards in order until
+	/// one goes. Returns how many were refused.
+	/// </summary>
+	public static int PlayRound(Referee referee, params int[] humanSeats)
 	{
 		int refused = 0;
 		Until(() =>
 		{
+			referee.Watch();
 			foreach (int seat in humanSeats)
 				if (MyTurn(seat) && Shown("pause"))
 				{
 					foreach (string card in Hand(seat - 1))
 					{
 						Tap(card);
-						Wait(0.1f);
+						Wait(0.05f);
 						if (!MyTurn(seat)) break;
 						refused++;
 					}
