@@ -105,7 +105,7 @@ public static class Program
 			bool collider = o.GetComponent<Collider>() != null && !o.GetComponent<Collider>().isTrigger;
 			if (text == null && r == null && !collider || r != null && !r.enabled) continue;
 			string shown = (text == null ? "" : "  \"" + text.text.Replace("\n", " / ") + "\"") + (r != null && r.material.color.a < 1f ? "  (faded)" : "");
-			lines.Add(string.Format(CultureInfo.InvariantCulture, "  {0} ({1:0.0}, {2:0.0}){3}", o.name, o.transform.position.x, o.transform.position.y, shown));
+			lines.Add(string.Format(CultureInfo.InvariantCulture, "  {0} ({1:0.00}, {2:0.00}){3}", o.name, o.transform.position.x, o.transform.position.y, shown));
 		}
 		GameObject music = GameObject.FindGameObjectWithTag("sound");
 		if (music != null) lines.Add("music: " + (music.audio.isPlaying ? "playing" : "stopped"));
