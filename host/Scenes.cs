@@ -169,7 +169,7 @@ public static class Scenes
 			}
 		Wire<TableController>(table, new { players = seats, handText });
 
-		GameObject pause = Hidden(Make("pause", 2.3f, 4.6f, -1f, null, 0.7f, 0.7f));
+		GameObject pause = Hidden(Make("pause", 2.3f, 4.6f, -2f, null, 0.7f, 0.7f));
 		GameObject pauseMenu = Hidden(Make("pauseMenu", 0f, 0f, -5f, null, 5.7f, 10.2f));
 		GameObject cont = Make("cont", 0f, -1.5f, -1f, pauseMenu, 1.6f, 0.7f);
 		GameObject quit = Make("quit", 0f, -2.5f, -1f, pauseMenu, 1.6f, 0.7f);

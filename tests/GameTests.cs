@@ -89,10 +89,10 @@ public class GameTests
 		Assert.Empty(Engine.Errors);
 	}
 
-	/// <summary>Plays every round of a game of five; returns the menu's screen after returnToMenu.</summary>
-	internal static void PlayGame(string face, string firstBid, params int[] humanSeats)
+	/// <summary>Plays the rounds left of a game of five, bidding firstBid or passing, up to the last score board.</summary>
+	internal static void PlayGame(string firstBid, params int[] humanSeats)
 	{
-		for (int round = 1; round <= 5; round++)
+		for (int round = ZClass.CurrentGame; round <= 5; round++)
 		{
 			if (firstBid != null && Play.Shown(firstBid)) Play.Tap(firstBid);
 			for (int i = 0; i < 4 && Play.Shown("blank"); i++)
@@ -123,7 +123,7 @@ public class GameTests
 	public void WholeGameShowsTheWinnerAndKeepsTheHighScore()
 	{
 		Open("SimpleGame", 3, ("gamesToWin", 1));
-		PlayGame("SimpleGame", "2", 1);
+		PlayGame("2", 1);
 		Assert.False(Play.Shown("continue"));
 		int best = Enumerable.Range(0, 4).OrderByDescending(i => ZClass.scores[i]).ThenBy(i => i).First();
 		Assert.Equal("Kazanan:\n" + ZClass.names[best], Play.Text("winText"));
