@@ -171,12 +171,13 @@ public class GameTests
 	public void InterstitialIsShownOnceAtTheEndOfEveryThirdRound()
 	{
 		Open("SimpleGame", 5);
+		int before = Engine.Log.Count;
 		for (int round = 1; round <= 3; round++)
 		{
 			Play.Tap("1");
 			Play.Wait(2f);
 			Play.PlayRound(new Referee(), 1);
-			int shown = Engine.Log.Count(l => l.StartsWith("interstitial ad shown"));
+			int shown = Engine.Log.Skip(before).Count(l => l.StartsWith("interstitial ad shown"));
 			Assert.Equal(round == 3 ? 1 : 0, shown);
 			Play.Tap("continue");
 			Play.Wait(1.5f);
