@@ -4,17 +4,10 @@ using Xunit;
 
 public class GameTests
 {
-	static void Open(string face, int seed, params (string, int)[] settings)
-	{
-		Play.Start(seed, settings.Prepend(("animationSpeed", 3)).ToArray());
-		Play.Tap(face);
-		Play.Wait(1.5f);
-	}
-
 	[Fact]
 	public void IhalesizRoundIsPlayedTrickByTrickAndScored()
 	{
-		Open("SimpleGame", 1, ("gamesToWin", 1));
+		Play.Open("SimpleGame", 1, ("gamesToWin", 1));
 		Play.Tap("3");
 		Play.Wait(2f);
 		Assert.False(Play.Shown("blank"));
@@ -46,7 +39,7 @@ public class GameTests
 	[Fact]
 	public void IhaleliHumanOutbidsAndPicksTheTrump()
 	{
-		Open("AuctionGame", 9);
+		Play.Open("AuctionGame", 9);
 		string[] said = Enumerable.Range(2, 3).Select(i => Play.Text("bid" + i)).Where(t => t != "").ToArray();
 		Assert.NotEmpty(said);
 		Assert.All(said, t => Assert.True(t == "PAS" || int.Parse(t) >= 5));
@@ -72,7 +65,7 @@ public class GameTests
 	[Fact]
 	public void IhaleliComputerWinsAndNamesItsSuit()
 	{
-		Open("AuctionGame", 7);
+		Play.Open("AuctionGame", 7);
 		while (Play.Shown("blank") && ZClass.playTurn == 1)
 		{
 			Play.Tap("0");
@@ -122,7 +115,7 @@ public class GameTests
 	[Fact]
 	public void WholeGameShowsTheWinnerAndKeepsTheHighScore()
 	{
-		Open("SimpleGame", 3, ("gamesToWin", 1));
+		Play.Open("SimpleGame", 3, ("gamesToWin", 1));
 		PlayGame("2", 1);
 		Assert.False(Play.Shown("continue"));
 		int best = Enumerable.Range(0, 4).OrderByDescending(i => ZClass.scores[i]).ThenBy(i => i).First();
@@ -140,7 +133,7 @@ public class GameTests
 	[Fact]
 	public void PauseFreezesPlayContinuesAndQuitOrBackLeaves()
 	{
-		Open("SimpleGame", 4);
+		Play.Open("SimpleGame", 4);
 		Play.Tap("5");
 		Play.Wait(2f);
 		Play.Tap("pause");
@@ -161,8 +154,7 @@ public class GameTests
 		Play.Wait(1f);
 		Play.Tap("SimpleGame");
 		Play.Wait(0.5f);
-		Engine.Key(KeyCode.Escape);
-		Engine.Step();
+		Play.Back();
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Empty(Engine.Errors);
 	}
@@ -170,7 +162,7 @@ public class GameTests
 	[Fact]
 	public void InterstitialIsShownOnceAtTheEndOfEveryThirdRound()
 	{
-		Open("SimpleGame", 5);
+		Play.Open("SimpleGame", 5);
 		int before = Engine.Log.Count;
 		for (int round = 1; round <= 3; round++)
 		{

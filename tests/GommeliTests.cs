@@ -4,21 +4,12 @@ using Xunit;
 
 public class GommeliTests
 {
-	static void Open(int seed, params (string, int)[] settings)
-	{
-		Play.Start(seed, settings.Prepend(("animationSpeed", 3)).ToArray());
-		Play.Tap("KartlariCevir");
-		Play.Wait(1f);
-		Play.Tap("gommeliOyun");
-		Play.Wait(1.5f);
-	}
-
 	static bool Faded(string name) { return Program.Find(name).GetComponent<Renderer>().material.color.a < 1f; }
 
 	[Fact]
 	public void AuctionOfThreeTakesYourBidOrPass()
 	{
-		Open(5);
+		Play.Open("gommeliOyun", 5);
 		Assert.Equal("8", Play.Text("bid2"));
 		Assert.Equal("PAS", Play.Text("bid3"));
 		Assert.True(Faded("8") && !Faded("9"));
@@ -39,7 +30,7 @@ public class GommeliTests
 	[Fact]
 	public void YouWinExchangeFourCardsAndPlaySixteenTricks()
 	{
-		Open(5);
+		Play.Open("gommeliOyun", 5);
 		Play.Tap("16");
 		Play.Wait(0.5f);
 		Play.Tap("30");
@@ -75,7 +66,7 @@ public class GommeliTests
 	[Fact]
 	public void ComputerWinsNamesItsSuitAndTheRoundIsScored()
 	{
-		Open(7);
+		Play.Open("gommeliOyun", 7);
 		Play.Tap("0");
 		Play.Wait(2f);
 		Assert.Equal(2, ZClass.starter);
@@ -98,7 +89,7 @@ public class GommeliTests
 	[Fact]
 	public void GommeliGameEndsStoresItsHighScoreAndPausesAndGoesBack()
 	{
-		Open(7, ("gamesToWin", 1));
+		Play.Open("gommeliOyun", 7, ("gamesToWin", 1));
 		Play.Tap("0");
 		Play.Wait(2f);
 		Play.Tap("pause");
@@ -116,8 +107,7 @@ public class GommeliTests
 		Play.Wait(1f);
 		Play.Tap("gommeliOyun");
 		Play.Wait(0.5f);
-		Engine.Key(KeyCode.Escape);
-		Engine.Step();
+		Play.Back();
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Empty(Engine.Errors);
 	}

@@ -119,8 +119,7 @@ public class MenuTests
 		Play.Wait(1f);
 		Assert.True(Play.Shown("AuctionGame") && !Play.Shown("esliOyun"));
 		Assert.False(Engine.QuitRequested);
-		Engine.Key(KeyCode.Escape);
-		Engine.Step();
+		Play.Back();
 		Assert.True(Engine.QuitRequested);
 	}
 

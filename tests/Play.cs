@@ -23,6 +23,26 @@ public static class Play
 		Engine.Run(0.5f);
 	}
 
+	/// <summary>Starts the program at fast animation and opens a game from the menu, flipping to it if needed.</summary>
+	public static void Open(string face, int seed, params (string key, int value)[] settings)
+	{
+		Start(seed, settings.Prepend(("animationSpeed", 3)).ToArray());
+		if (face == "esliOyun" || face == "gommeliOyun")
+		{
+			Tap("KartlariCevir");
+			Wait(1f);
+		}
+		Tap(face);
+		Wait(1.5f);
+	}
+
+	/// <summary>The phone's back key.</summary>
+	public static void Back()
+	{
+		Engine.Key(KeyCode.Escape);
+		Engine.Step();
+	}
+
 	public static void Tap(string name)
 	{
 		Assert.True(Program.Tap(name), name + " is not on the screen:\n" + Program.Screen());

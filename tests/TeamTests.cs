@@ -4,15 +4,6 @@ using Xunit;
 
 public class TeamTests
 {
-	static void Open(int seed, int teamMode, params (string, int)[] settings)
-	{
-		Play.Start(seed, settings.Concat(new[] { ("animationSpeed", 3), ("TeamMode", teamMode) }).ToArray());
-		Play.Tap("KartlariCevir");
-		Play.Wait(1f);
-		Play.Tap("esliOyun");
-		Play.Wait(1.5f);
-	}
-
 	static int TeamScore(int team)
 	{
 		int tricks = ZClass.handCount[team] + ZClass.handCount[team + 2];
@@ -24,7 +15,7 @@ public class TeamTests
 	[Fact]
 	public void TeamModeOnePlaysWithAComputerPartnerAndScoresTheTeams()
 	{
-		Open(9, 1);
+		Play.Open("esliOyun", 9, ("TeamMode", 1));
 		Assert.All(new[] { "bid2", "bid3", "bid4" }.Select(Play.Text).Where(t => t != ""), t => Assert.True(t == "PAS" || int.Parse(t) >= 8));
 		Play.Tap("0");
 		Play.Wait(2f);
@@ -45,7 +36,7 @@ public class TeamTests
 	[Fact]
 	public void TeamModeThreeOnePersonBidsPicksTrumpAndPlaysBothSeats()
 	{
-		Open(2, 3);
+		Play.Open("esliOyun", 2, ("TeamMode", 3));
 		Play.Tap("13");
 		Play.Wait(0.5f);
 		Play.Tap("20");
@@ -68,7 +59,7 @@ public class TeamTests
 	[Fact]
 	public void TeamModeTwoTakesSeatThreesBidsAndCardsOnItsTurnAndTurnsTheTable()
 	{
-		Open(2, 2);
+		Play.Open("esliOyun", 2, ("TeamMode", 2));
 		Play.Tap("12");
 		Play.Until(() => ZClass.playTurn == 3, 5f);
 		Play.Wait(1f);
@@ -93,7 +84,7 @@ public class TeamTests
 	[Fact]
 	public void TeamGameEndsWithTheWinningTeamAndItsHighScoreAndPauses()
 	{
-		Open(4, 1, ("gamesToWin", 1));
+		Play.Open("esliOyun", 4, ("TeamMode", 1), ("gamesToWin", 1));
 		Play.Tap("0");
 		Play.Wait(2f);
 		Play.Tap("pause");
@@ -112,8 +103,7 @@ public class TeamTests
 		Play.Wait(1f);
 		Play.Tap("esliOyun");
 		Play.Wait(0.5f);
-		Engine.Key(KeyCode.Escape);
-		Engine.Step();
+		Play.Back();
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Empty(Engine.Errors);
 	}

@@ -13,10 +13,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying { get; private set; }
-		public int oneShots { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { oneShots++; }
+		/// <summary>No sound device here: a one-shot effect is not heard.</summary>
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public class Material
