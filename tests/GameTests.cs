@@ -152,8 +152,7 @@ public class GameTests
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
 		Play.Wait(1f);
-		Play.Tap("SimpleGame");
-		Play.Wait(0.5f);
+		Play.Enter("SimpleGame");
 		Play.Back();
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Empty(Engine.Errors);

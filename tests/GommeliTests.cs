@@ -103,10 +103,7 @@ public class GommeliTests
 		Play.Tap("returnToMenu");
 		Play.Wait(1f);
 		Assert.Equal(mine, PlayerPrefs.GetInt("gommeli5"));
-		Play.Tap("KartlariCevir");
-		Play.Wait(1f);
-		Play.Tap("gommeliOyun");
-		Play.Wait(0.5f);
+		Play.Enter("gommeliOyun");
 		Play.Back();
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Empty(Engine.Errors);

@@ -27,6 +27,12 @@ public static class Play
 	public static void Open(string face, int seed, params (string key, int value)[] settings)
 	{
 		Start(seed, settings.Prepend(("animationSpeed", 3)).ToArray());
+		Enter(face);
+	}
+
+	/// <summary>Opens a game from the menu, flipping to its face first if needed.</summary>
+	public static void Enter(string face)
+	{
 		if (face == "esliOyun" || face == "gommeliOyun")
 		{
 			Tap("KartlariCevir");

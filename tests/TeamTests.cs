@@ -99,10 +99,7 @@ public class TeamTests
 		Play.Tap("returnToMenu");
 		Play.Wait(1f);
 		Assert.Equal(ours, PlayerPrefs.GetInt("esli5"));
-		Play.Tap("KartlariCevir");
-		Play.Wait(1f);
-		Play.Tap("esliOyun");
-		Play.Wait(0.5f);
+		Play.Enter("esliOyun");
 		Play.Back();
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Empty(Engine.Errors);
