@@ -165,11 +165,12 @@ namespace UnityEngine
 		{
 			List<Collider> colliders = objects.Where(o => !o.destroyed && o.activeInHierarchy)
 				.Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
+			HashSet<Collider> live = new HashSet<Collider>(colliders);
 			foreach (Collider t in colliders.Where(c => c.isTrigger))
 			{
 				HashSet<Collider> set;
 				if (!inside.TryGetValue(t, out set)) inside[t] = set = new HashSet<Collider>();
-				set.RemoveWhere(c => !colliders.Contains(c));
+				set.RemoveWhere(c => !live.Contains(c));
 				foreach (Collider other in colliders.Where(c => !c.isTrigger))
 				{
 					if (t.Contains(other.transform.position)) set.Add(other);
