@@ -72,7 +72,10 @@ public static class Program
 		return Engine.Objects.FirstOrDefault(o => o.name == name && Camera.main.InView(o.transform.position));
 	}
 
-	/// <summary>A touch that begins on one frame and ends on the next, at the object's screen point.</summary>
+	/// <summary>
+	/// A touch that begins on one frame and ends on the next, at the object's screen point; then one
+	/// more frame, as a phone runs at once, so what the tap started is on the screen.
+	/// </summary>
 	public static bool Tap(string name)
 	{
 		GameObject go = Find(name);
@@ -81,6 +84,7 @@ public static class Program
 		Engine.Touch(at, TouchPhase.Began);
 		Engine.Step();
 		Engine.Touch(at, TouchPhase.Ended);
+		Engine.Step();
 		Engine.Step();
 		return true;
 	}

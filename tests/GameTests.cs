@@ -137,7 +137,6 @@ public class GameTests
 		Play.Tap("5");
 		Play.Wait(2f);
 		Play.Tap("pause");
-		Play.Wait(0.1f);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal("Sen: 0", Play.Text("You1"));
 		Assert.Equal("Tur: 1/7", Play.Text("Game1"));

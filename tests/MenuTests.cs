@@ -173,7 +173,6 @@ public class MenuTests
 		Play.Tap("tick");
 		Play.Wait(2f);
 		Play.Tap("SimpleGame");
-		Play.Wait(0.5f);
 		Assert.Equal("2. Oyuncu", Play.Text("Ruvo"));
 		Assert.Equal("4. Oyuncu", Play.Text("Zeko"));
 	}
