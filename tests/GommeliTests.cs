@@ -93,7 +93,6 @@ public class GommeliTests
 		Play.Tap("0");
 		Play.Wait(2f);
 		Play.Tap("pause");
-		Play.Wait(0.1f);
 		Assert.Equal("Sen: 0", Play.Text("You1"));
 		Play.Tap("cont");
 		GameTests.PlayGame(null, 1);

@@ -88,7 +88,6 @@ public class TeamTests
 		Play.Tap("0");
 		Play.Wait(2f);
 		Play.Tap("pause");
-		Play.Wait(0.1f);
 		Assert.Equal("Sen & Yıldırım", Play.Text("You1"));
 		Assert.Equal("Tur: 1/5", Play.Text("Game1"));
 		Play.Tap("cont");
