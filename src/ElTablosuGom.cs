@@ -182,7 +182,7 @@ public class ElTablosuGom : MonoBehaviour {
                     count++;
                 }
             }
-            for (int k = 1; k < 3; k++)
+            for (int k = 1; k < 4; k++)
             {
                 if (suitCount < ZClass.playerSuitCountGom[i, k])
                 {

@@ -12,7 +12,7 @@ public class FlipScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        target = Quaternion.Euler(transform.rotation.x, transform.rotation.y, startRotation);
+        target = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, startRotation);
     }
 
     // Update is called once per frame
@@ -20,13 +20,13 @@ public class FlipScript : MonoBehaviour
     {
         if (ZClass.harbiCevir == false)
         {
-            target = Quaternion.Euler(transform.rotation.x, 0, startRotation);
+            target = Quaternion.Euler(transform.eulerAngles.x, 0, startRotation);
         }
         else
         {
             // Turning 180 on y also mirrors z, so the tilt becomes 360 - startRotation to look the
             // same from the back.
-            target = Quaternion.Euler(transform.rotation.x, 180f, 360f - startRotation);    
+            target = Quaternion.Euler(transform.eulerAngles.x, 180f, 360f - startRotation);    
         }
         transform.rotation = Quaternion.Slerp(transform.rotation, target, Time.deltaTime * rotationSpeed);
     }

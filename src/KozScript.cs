@@ -84,7 +84,7 @@ public class KozScript : MonoBehaviour {
 										tap = false;
 										lerpReady = true;
 									}
-									kozBool[touchBegin-1]=false;
+									kozBool[koz-1]=false;
 	
 								}
 							}
@@ -149,7 +149,7 @@ public class KozScript : MonoBehaviour {
 								tap = false;
 								lerpReady = true;
 							}
-							kozBool[touchBegin-1]=false;
+							kozBool[koz-1]=false;
 
 						}
 					}

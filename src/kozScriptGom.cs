@@ -61,7 +61,7 @@ public class kozScriptGom : MonoBehaviour {
 							tap= false;
 							lerpReady = true;
 						}
-						kozBool[touchBegin-1] = false;
+						kozBool[koz-1] = false;
 					}
 				} else {
 					for(int i = 0;i<4;i++){

@@ -50,6 +50,9 @@ public class GameTests
 		Play.Wait(0.5f);
 		Assert.Equal("13", Play.Text("bid1"));
 		Assert.True(Play.Shown("kozBlank"));
+		Play.SlideOnto("30", 0f, 1.2f);
+		Assert.Empty(Engine.Errors);
+		Assert.True(Play.Shown("kozBlank"));
 		Play.Tap("30");
 		Play.Wait(2f);
 		Assert.Equal(3, ZClass.koz);

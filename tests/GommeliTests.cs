@@ -33,6 +33,8 @@ public class GommeliTests
 		Play.Open("gommeliOyun", 5);
 		Play.Tap("16");
 		Play.Wait(0.5f);
+		Play.SlideOnto("30", 0f, 1.2f);
+		Assert.Empty(Engine.Errors);
 		Play.Tap("30");
 		Play.Wait(0.5f);
 		Assert.True(Faded("gom"));
@@ -66,6 +68,13 @@ public class GommeliTests
 	[Fact]
 	public void ComputerWinsNamesItsSuitAndTheRoundIsScored()
 	{
+		Play.Open("gommeliOyun", 6);
+		int[,] suits = (int[,])ZClass.playerSuitCountGom.Clone();
+		while (Play.Shown("blank") && ZClass.playTurn == 1) Play.Tap("0");
+		Play.Wait(2f);
+		int seat = ZClass.starter - 1;
+		Assert.Equal(Enumerable.Range(0, 4).OrderByDescending(s => suits[seat, s]).First() + 1, ZClass.koz);
+
 		Play.Open("gommeliOyun", 7);
 		Play.Tap("0");
 		Play.Wait(2f);

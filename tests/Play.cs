@@ -54,6 +54,15 @@ public static class Play
 		Assert.True(Program.Tap(name), name + " is not on the screen:\n" + Program.Screen());
 	}
 
+	/// <summary>A touch that begins at a point off the buttons and ends on the named one, as a finger slides onto it.</summary>
+	public static void SlideOnto(string name, float fromX, float fromY)
+	{
+		Engine.Touch(Camera.main.WorldToScreenPoint(new Vector3(fromX, fromY, 0f)), TouchPhase.Began);
+		Engine.Step();
+		Engine.Touch(Camera.main.WorldToScreenPoint(Program.Find(name).transform.position), TouchPhase.Ended);
+		Engine.Step();
+	}
+
 	public static void Wait(float seconds) { Engine.Run(seconds); }
 
 	public static string Text(string name) { return Program.Find(name).GetComponent<TextMesh>().text; }

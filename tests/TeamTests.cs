@@ -71,6 +71,8 @@ public class TeamTests
 		Play.Tap("0");
 		Play.Wait(0.5f);
 		Assert.Equal(3, ZClass.starter);
+		Play.SlideOnto("10", 0f, 1.2f);
+		Assert.Empty(Engine.Errors);
 		Play.Tap("10");
 		Play.Wait(2f);
 		Assert.Equal(1, ZClass.koz);
