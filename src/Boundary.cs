@@ -16,9 +16,9 @@ public class Boundary : MonoBehaviour {
 	public GameObject direkQuit;
 	public GameObject kaydetQuit;
 	public GameObject winText;
-	private bool ok;
+	private bool gameOver;
 	public GameObject pauseButton;
-	private bool interstellar;
+	private bool interstitialRequested;
 
 	// Use this for initialization
 	void Start () {
@@ -31,13 +31,13 @@ public class Boundary : MonoBehaviour {
 		score = 0;
 		count = 0;
 		handCount = 0;
-		// The ad loads only on every third round; interstellar marks that interstitial is
+		// The ad loads only on every third round; interstitialRequested marks that interstitial is
 		// non-null.
 		if (ZClass.CurrentGame % 3 == 0) {
 			interstitial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
 			AdRequest request = new AdRequest.Builder().Build();
 			interstitial.LoadAd(request);
-			interstellar = true;
+			interstitialRequested = true;
 		}
 	}
 	
@@ -61,7 +61,7 @@ public class Boundary : MonoBehaviour {
 				handCount = handCount + 1;
 				if (handCount >= 13) {
 					// Short-circuit keeps interstitial untouched when no ad was requested.
-					if(interstellar && interstitial.IsLoaded())
+					if(interstitialRequested && interstitial.IsLoaded())
 						interstitial.Show();
 					guiHand.SetActive(false);
 					pauseButton.SetActive(false);
@@ -70,7 +70,7 @@ public class Boundary : MonoBehaviour {
 						cont.SetActive(false);
 						direkQuit.SetActive(false);
 						kaydetQuit.SetActive(true);
-						ok = true;
+						gameOver = true;
 					}
 					for (int i = 0; i < 4; i++) {
 						// A zero bid scores 50 with no tricks taken, otherwise -50.
@@ -102,8 +102,8 @@ public class Boundary : MonoBehaviour {
 			} // if count
 			
 		} // else if
-		if (ok == true) {
-			// Once ok is set this reruns on every later exit; ties go to the lower index.
+		if (gameOver == true) {
+			// Once gameOver is set this reruns on every later exit; ties go to the lower index.
 			int max = 0;
 			int high = ZClass.scores[0];
 			for (int i = 1; i < 4; i++) {

@@ -16,9 +16,9 @@ public class BoundaryAuction : MonoBehaviour {
 	public GameObject direkQuit;
 	public GameObject kaydetQuit;
 	public GameObject winText;
-	private bool ok;
+	private bool gameOver;
 	public GameObject pauseButton;
-	private bool interstellar;
+	private bool interstitialRequested;
 
 	// Use this for initialization
 	void Start () {
@@ -31,13 +31,13 @@ public class BoundaryAuction : MonoBehaviour {
 		score = 0;
 		count = 0;
 		handCount = 0;
-		// The ad loads only on every third round; interstellar marks that interstitial is
+		// The ad loads only on every third round; interstitialRequested marks that interstitial is
 		// non-null.
 		if (ZClass.CurrentGame % 3 == 0) {
 			interstitial = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
 			AdRequest request = new AdRequest.Builder().Build();
 			interstitial.LoadAd(request);
-			interstellar = true;
+			interstitialRequested = true;
 		}
 	}
 
@@ -60,7 +60,7 @@ public class BoundaryAuction : MonoBehaviour {
 				handCount = handCount + 1;
 				if (handCount >= 13) { // On the last hand
 					// Short-circuit keeps interstitial untouched when no ad was requested.
-					if(interstellar && interstitial.IsLoaded())
+					if(interstitialRequested && interstitial.IsLoaded())
 						interstitial.Show();
 					guiHand.SetActive(false);
 					pauseButton.SetActive(false);
@@ -69,7 +69,7 @@ public class BoundaryAuction : MonoBehaviour {
 						cont.SetActive(false);
 						direkQuit.SetActive(false);
 						kaydetQuit.SetActive(true);
-						ok = true;
+						gameOver = true;
 					}
 					for (int i = 0; i < 4; i++) {
 						// starter is 1-based. The starter scores tricks taken if the bid is met,
@@ -101,8 +101,8 @@ public class BoundaryAuction : MonoBehaviour {
 			} // if count
 			
 		} // else if
-		if (ok == true) {
-			// Ties go to the lower index; this reruns on every exit once ok is set.
+		if (gameOver == true) {
+			// Ties go to the lower index; this reruns on every exit once gameOver is set.
 			int max = 0;
 			int high = ZClass.scores[0];
 			for (int i = 1; i < 4; i++) {

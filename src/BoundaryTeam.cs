@@ -20,9 +20,9 @@ public class BoundaryTeam : MonoBehaviour {
 	public GameObject direkQuit;
 	public GameObject kaydetQuit;
 	public GameObject winText;
-	private bool ok = false;
+	private bool gameOver = false;
 	public GameObject pauseButton;
-	private bool interstellar = false;
+	private bool interstitialRequested = false;
 
 	void Start () {
 		ZClass.kilit = true;
@@ -44,7 +44,7 @@ public class BoundaryTeam : MonoBehaviour {
 			AdRequest request = new AdRequest.Builder().Build();
 			interstitial.LoadAd(request);
 
-			interstellar = true;
+			interstitialRequested = true;
 
 		}
 	}
@@ -65,7 +65,7 @@ public class BoundaryTeam : MonoBehaviour {
 				handCount++;
 				if(handCount >= 13){
 
-					if (interstellar) {
+					if (interstitialRequested) {
 						// Show is skipped if the ad has not finished loading; the round end is
 						// never delayed waiting for it.
 						if (interstitial.IsLoaded()) {
@@ -81,7 +81,7 @@ public class BoundaryTeam : MonoBehaviour {
 						cont.SetActive(false);
 						direkQuit.SetActive(false);
 						kaydetQuit.SetActive(true);
-						ok = true;
+						gameOver = true;
 					}
 					//puan hesaplamaları
 					scoreTexts[0].GetComponent<TextMesh>().text = "" + ZClass.names[0] + " & "+ZClass.names[2];
@@ -116,13 +116,13 @@ public class BoundaryTeam : MonoBehaviour {
 			}
 		}
 
-		if (ok) {
-			int temp = 0;
-			// temp picks the label of the higher team; a tie goes to the first team.
-			int tempScore = ZClass.scores[1];
-			if(tempScore < ZClass.scores[3]){
-				tempScore = ZClass.scores[3];
-				temp = 2;
+		if (gameOver) {
+			int winnerLabel = 0;
+			// winnerLabel picks the label of the higher team; a tie goes to the first team.
+			int winnerScore = ZClass.scores[1];
+			if(winnerScore < ZClass.scores[3]){
+				winnerScore = ZClass.scores[3];
+				winnerLabel = 2;
 			}
 
 			ZClass.finishedGame = true;
@@ -131,7 +131,7 @@ public class BoundaryTeam : MonoBehaviour {
 			if(ZClass.scores[1] > ZClass.highScore[2,(ZClass.AllGame-4-4*((ZClass.AllGame-4)/10))/3]){
 				ZClass.highScore[2,(ZClass.AllGame-4-4*((ZClass.AllGame-4)/10))/3] = ZClass.scores[1];
 			}
-			winText.GetComponent<TextMesh>().text = "Kazanan:\n"+scoreTexts[temp].GetComponent<TextMesh>().text;
+			winText.GetComponent<TextMesh>().text = "Kazanan:\n"+scoreTexts[winnerLabel].GetComponent<TextMesh>().text;
 
 		}
 
