@@ -103,20 +103,20 @@ public class Card : MonoBehaviour {
 		ZClass.touchCard = "";
 		int suit = int.Parse(gameObject.name) / 100;
 		int cardNumber = int.Parse(gameObject.name) % 100;
-		int otherSuitsCard = 0;
-		int hisHighestCard = 0;
+		int otherSuitCount = 0;
+		int myHighestKozCard = 0;
 		int winnerSuit = ZClass.cardsArray[ZClass.handWinner-1] / 100;
 		
 		for(int i = 0; i < 4; i++){
 			if(i != ZClass.koz-1 ){
-				otherSuitsCard += ZClass.playerSuitCount[0, i];
+				otherSuitCount += ZClass.playerSuitCount[0, i];
 			}
 		}
 
 		for(int i = 0; i < 13; i++){
 			if(ZClass.PlayerCards[0, i] / 100 == ZClass.koz){
-				if(ZClass.PlayerCards[0, i] % 100 > hisHighestCard){
-					hisHighestCard = ZClass.PlayerCards[0, i] % 100;
+				if(ZClass.PlayerCards[0, i] % 100 > myHighestKozCard){
+					myHighestKozCard = ZClass.PlayerCards[0, i] % 100;
 				}
 			}
 		}
@@ -126,7 +126,7 @@ public class Card : MonoBehaviour {
 			// When leading, trump may open only after trump has been played or the hand holds
 			// nothing else.
 			if(suit == ZClass.koz){
-				if(ZClass.kozCikti || otherSuitsCard == 0)
+				if(ZClass.kozCikti || otherSuitCount == 0)
 					ThrowCard();
 			}else{
 				ThrowCard();
@@ -152,7 +152,7 @@ public class Card : MonoBehaviour {
 						}else{// si en büyük koz demek ki, atabilirsin.
 							if(cardNumber > ZClass.highestKozCard){
 								ThrowCard();
-							}else if(hisHighestCard < ZClass.highestKozCard){
+							}else if(myHighestKozCard < ZClass.highestKozCard){
 								ThrowCard();
 							}
 						}
@@ -160,7 +160,7 @@ public class Card : MonoBehaviour {
 				}else if(winnerSuit == ZClass.koz){
 					if(cardNumber > ZClass.highestKozCard){
 						ThrowCard();
-					}else if(hisHighestCard < ZClass.highestKozCard){
+					}else if(myHighestKozCard < ZClass.highestKozCard){
 						ThrowCard();
 					}
 				}

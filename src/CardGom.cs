@@ -129,20 +129,20 @@ public class CardGom : MonoBehaviour {
 		ZClass.touchCard = "";
 		int suit = int.Parse(gameObject.name) / 100;
 		int cardNumber = int.Parse(gameObject.name) % 100;
-		int otherSuitsCard = 0;
-		int hisHighestCard = 0;
+		int otherSuitCount = 0;
+		int myHighestKozCard = 0;
 		int winnerSuit = ZClass.cardsArrayGom[ZClass.handWinner-1] / 100;
 		
 		for(int i = 0; i < 4; i++){
 			if(i != ZClass.koz-1 ){
-				otherSuitsCard += ZClass.playerSuitCountGom[0, i];
+				otherSuitCount += ZClass.playerSuitCountGom[0, i];
 			}
 		}
 
 		for(int i = 0; i < 16; i++){
 			if(ZClass.PlayerCardsGom[0, i] / 100 == ZClass.koz){
-				if(ZClass.PlayerCardsGom[0, i] % 100 > hisHighestCard){
-					hisHighestCard = ZClass.PlayerCardsGom[0, i] % 100;
+				if(ZClass.PlayerCardsGom[0, i] % 100 > myHighestKozCard){
+					myHighestKozCard = ZClass.PlayerCardsGom[0, i] % 100;
 				}
 			}
 		}
@@ -150,7 +150,7 @@ public class CardGom : MonoBehaviour {
 		//hiçkimse birşey atmamışsa ya da hand winner başlayanksa:
 		if(ZClass.handWinner == 1){
 			if(suit == ZClass.koz){
-				if(ZClass.kozCikti || otherSuitsCard == 0)
+				if(ZClass.kozCikti || otherSuitCount == 0)
 					ThrowCard();
 			}else{
 				ThrowCard();
@@ -175,7 +175,7 @@ public class CardGom : MonoBehaviour {
 						}else{// si en büyük koz demek ki, atabilirsin.
 							if(cardNumber > ZClass.highestKozCard){
 								ThrowCard();
-							}else if(hisHighestCard < ZClass.highestKozCard){
+							}else if(myHighestKozCard < ZClass.highestKozCard){
 								ThrowCard();
 							}
 						}
@@ -183,7 +183,7 @@ public class CardGom : MonoBehaviour {
 				}else if(winnerSuit == ZClass.koz){
 					if(cardNumber > ZClass.highestKozCard){
 						ThrowCard();
-					}else if(hisHighestCard < ZClass.highestKozCard){
+					}else if(myHighestKozCard < ZClass.highestKozCard){
 						ThrowCard();
 					}
 				}

@@ -192,10 +192,10 @@ public class CardTeam : MonoBehaviour
 		int thrownCardSuit =int.Parse(this.gameObject.name)/100;
 		int thrownCardNumber = int.Parse(this.gameObject.name)%100;
 		int otherSuitCount = 0;
-		int highestKozCard=0;
+		int myHighestKozCard=0;
 		// Suit of the card currently winning the trick. handWinner is 1-based and also indexes
 		// cardsArray, so it must be 1 to 4 when a card is tapped.
-		int winnerCard = ZClass.cardsArray [ZClass.handWinner - 1] / 100;
+		int winnerSuit = ZClass.cardsArray [ZClass.handWinner - 1] / 100;
 
 		if(playerNumber == 1)
 		{
@@ -210,8 +210,8 @@ public class CardTeam : MonoBehaviour
 			{
 				if (ZClass.PlayerCards[0, i] / 100 == ZClass.koz)
 				{
-					if(ZClass.PlayerCards[0, i] % 100 > highestKozCard)
-					highestKozCard = ZClass.PlayerCards[0, i] % 100;
+					if(ZClass.PlayerCards[0, i] % 100 > myHighestKozCard)
+					myHighestKozCard = ZClass.PlayerCards[0, i] % 100;
 				}
 			}
 
@@ -233,12 +233,12 @@ public class CardTeam : MonoBehaviour
 			}                 
 			else
 			{
-				int xSuitCount = ZClass.playerSuitCount[0,ZClass.cardsArray[ZClass.handWinner-1]/100-1];
+				int mySuitCount = ZClass.playerSuitCount[0,ZClass.cardsArray[ZClass.handWinner-1]/100-1];
 				int highestSuitCard=0;
 
 				for (int i = 0; i < 13; i++)
 				{
-					if (ZClass.PlayerCards[0, i] / 100 == winnerCard)
+					if (ZClass.PlayerCards[0, i] / 100 == winnerSuit)
 					{
 						if(ZClass.PlayerCards[0, i] % 100 > highestSuitCard)
 							highestSuitCard = ZClass.PlayerCards[0, i] % 100;
@@ -250,9 +250,9 @@ public class CardTeam : MonoBehaviour
 				// held.
 				if (thrownCardSuit == ZClass.koz)
 				{
-					if(winnerCard != ZClass.koz)
+					if(winnerSuit != ZClass.koz)
 					{
-						if(xSuitCount==0)
+						if(mySuitCount==0)
 						{
 							if(!ZClass.kozVar)
 							{
@@ -262,19 +262,19 @@ public class CardTeam : MonoBehaviour
 							{
 								ThrowCard();
 							}
-							else if(highestKozCard < ZClass.highestKozCard)
+							else if(myHighestKozCard < ZClass.highestKozCard)
 							{
 								ThrowCard();
 							}
 						}
 					}
-					else if(winnerCard == ZClass.koz)
+					else if(winnerSuit == ZClass.koz)
 					{
 						if(thrownCardNumber > ZClass.highestKozCard)
 						{
 							ThrowCard();
 						}
-						else if(highestKozCard < ZClass.highestKozCard)
+						else if(myHighestKozCard < ZClass.highestKozCard)
 						{
 							ThrowCard();
 						}
@@ -287,18 +287,18 @@ public class CardTeam : MonoBehaviour
 					// unless the trick has already been trumped.
 					if(ZClass.usteCikma == 1)
 					{
-						if(thrownCardSuit == winnerCard)
+						if(thrownCardSuit == winnerSuit)
 						{
 							ThrowCard();
 						}
-						else if(xSuitCount == 0 && ZClass.playerSuitCount[0, ZClass.koz-1] == 0)
+						else if(mySuitCount == 0 && ZClass.playerSuitCount[0, ZClass.koz-1] == 0)
 						{
 							ThrowCard();
 						}
 					}
 					else
 					{
-						if(thrownCardSuit == winnerCard)
+						if(thrownCardSuit == winnerSuit)
 						{
 							if(ZClass.kozVar)
 							{
@@ -313,7 +313,7 @@ public class CardTeam : MonoBehaviour
 								ThrowCard();
 							}
 						}
-						else if(xSuitCount == 0 && ZClass.playerSuitCount[0, ZClass.koz-1] == 0)
+						else if(mySuitCount == 0 && ZClass.playerSuitCount[0, ZClass.koz-1] == 0)
 						{
 							ThrowCard();
 						}
@@ -334,8 +334,8 @@ public class CardTeam : MonoBehaviour
 			{
 				if (ZClass.PlayerCards[2, i] / 100 == ZClass.koz)
 				{
-					if(ZClass.PlayerCards[2, i] % 100 > highestKozCard)
-						highestKozCard = ZClass.PlayerCards[2, i] % 100;
+					if(ZClass.PlayerCards[2, i] % 100 > myHighestKozCard)
+						myHighestKozCard = ZClass.PlayerCards[2, i] % 100;
 				}
 			}
 			
@@ -355,12 +355,12 @@ public class CardTeam : MonoBehaviour
 			}                 
 			else
 			{
-				int xSuitCount = ZClass.playerSuitCount[2,ZClass.cardsArray[ZClass.handWinner-1]/100-1];
+				int mySuitCount = ZClass.playerSuitCount[2,ZClass.cardsArray[ZClass.handWinner-1]/100-1];
 				int highestSuitCard=0;
 				
 				for (int i = 0; i < 13; i++)
 				{
-					if (ZClass.PlayerCards[2, i] / 100 == winnerCard)
+					if (ZClass.PlayerCards[2, i] / 100 == winnerSuit)
 					{
 						if(ZClass.PlayerCards[2, i] % 100 > highestSuitCard)
 							highestSuitCard = ZClass.PlayerCards[2, i] % 100;
@@ -369,9 +369,9 @@ public class CardTeam : MonoBehaviour
 				
 				if (thrownCardSuit == ZClass.koz)
 				{
-					if(winnerCard != ZClass.koz)
+					if(winnerSuit != ZClass.koz)
 					{
-						if(xSuitCount==0)
+						if(mySuitCount==0)
 						{
 							if(!ZClass.kozVar)
 							{
@@ -381,19 +381,19 @@ public class CardTeam : MonoBehaviour
 							{
 								ThrowCard();
 							}
-							else if(highestKozCard < ZClass.highestKozCard)
+							else if(myHighestKozCard < ZClass.highestKozCard)
 							{
 								ThrowCard();
 							}
 						}
 					}
-					else if(winnerCard == ZClass.koz)
+					else if(winnerSuit == ZClass.koz)
 					{
 						if(thrownCardNumber > ZClass.highestKozCard)
 						{
 							ThrowCard();
 						}
-						else if(highestKozCard < ZClass.highestKozCard)
+						else if(myHighestKozCard < ZClass.highestKozCard)
 						{
 							ThrowCard();
 						}
@@ -403,18 +403,18 @@ public class CardTeam : MonoBehaviour
 				{
 					if(ZClass.usteCikma == 1)
 					{
-						if(thrownCardSuit == winnerCard)
+						if(thrownCardSuit == winnerSuit)
 						{
 							ThrowCard();
 						}
-						else if(xSuitCount == 0 && ZClass.playerSuitCount[2, ZClass.koz-1] == 0)
+						else if(mySuitCount == 0 && ZClass.playerSuitCount[2, ZClass.koz-1] == 0)
 						{
 							ThrowCard();
 						}
 					}
 					else
 					{
-						if(thrownCardSuit == winnerCard)
+						if(thrownCardSuit == winnerSuit)
 						{
 							if(ZClass.kozVar)
 							{
@@ -429,7 +429,7 @@ public class CardTeam : MonoBehaviour
 								ThrowCard();
 							}
 						}
-						else if(xSuitCount == 0 && ZClass.playerSuitCount[2, ZClass.koz-1] == 0)
+						else if(mySuitCount == 0 && ZClass.playerSuitCount[2, ZClass.koz-1] == 0)
 						{
 							ThrowCard();
 						}

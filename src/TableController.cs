@@ -192,12 +192,12 @@ public class TableController : MonoBehaviour {
 		int cardNumber = card % 100;
 		int kozCount = count[row, ZClass.koz-1];
 		if(ZClass.handWinner == row + 1){
-			int otherSuitsCard = 0;
+			int otherSuitCount = 0;
 			for(int i = 0; i < 4; i++){
 				if(i != ZClass.koz-1)
-					otherSuitsCard += count[row, i];
+					otherSuitCount += count[row, i];
 			}
-			return suit != ZClass.koz || ZClass.kozCikti || otherSuitsCard == 0;
+			return suit != ZClass.koz || ZClass.kozCikti || otherSuitCount == 0;
 		}
 		int winnerSuit = Table()[ZClass.handWinner-1] / 100;
 		int mySuitCount = count[row, winnerSuit-1];
