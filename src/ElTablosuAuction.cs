@@ -182,11 +182,11 @@ public class ElTablosuAuction : MonoBehaviour {
     void GetHands() {    
         int count = 0;
         int suitCount = 0;
-        int suitBonus = 0;
+        int maxSuit = 0;
         for (int i = 1; i < 4; i++)
         {
             suitCount = ZClass.playerSuitCount[i, 0];
-            suitBonus = 1;
+            maxSuit = 1;
             count = 0;
             for (int j = 0; j < 13; j++)
             {
@@ -202,7 +202,7 @@ public class ElTablosuAuction : MonoBehaviour {
                 if (suitCount < ZClass.playerSuitCount[i, k])
                 {
                     suitCount = ZClass.playerSuitCount[i, k];
-                    suitBonus = k + 1;
+                    maxSuit = k + 1;
                 }
             }
             count += suitCount - 1;
@@ -212,7 +212,7 @@ public class ElTablosuAuction : MonoBehaviour {
                 count = 13;
 
             ZClass.ElArray[i] = count;
-            kozSuit[i - 1] = suitBonus;
+            kozSuit[i - 1] = maxSuit;
         }
     }
 

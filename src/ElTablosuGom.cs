@@ -169,11 +169,11 @@ public class ElTablosuGom : MonoBehaviour {
     void GetHands() {    
         int count = 0;
         int suitCount = 0;
-        int suitBonus = 0;
+        int maxSuit = 0;
         for (int i = 1; i < 3; i++)
         {
             suitCount = ZClass.playerSuitCountGom[i, 0];
-            suitBonus = 1;
+            maxSuit = 1;
             count = 0;
             for (int j = 0; j < 16; j++)
             {
@@ -187,7 +187,7 @@ public class ElTablosuGom : MonoBehaviour {
                 if (suitCount < ZClass.playerSuitCountGom[i, k])
                 {
                     suitCount = ZClass.playerSuitCountGom[i, k];
-                    suitBonus = k + 1;
+                    maxSuit = k + 1;
                 }
             }
             count += suitCount;
@@ -199,7 +199,7 @@ public class ElTablosuGom : MonoBehaviour {
                 count = 16;
 
             ZClass.ElArrayGom[i] = count;
-            kozSuit[i - 1] = suitBonus;
+            kozSuit[i - 1] = maxSuit;
         }
     }
 

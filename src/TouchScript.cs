@@ -63,8 +63,8 @@ public class TouchScript : MonoBehaviour
 	Vector3 myDestination = new Vector3(0f,0f,0f);
 	Vector3 standardPushVector = new Vector3(0.9f,0.9f,1f);
 
-	String [] newString = {"ihaleli", "ihalesiz", "esli", "gommeli"};
-	int [] newInt = {5, 7, 11, 13, 21};
+	String [] gameTypes = {"ihaleli", "ihalesiz", "esli", "gommeli"};
+	int [] gameCounts = {5, 7, 11, 13, 21};
 	
 	GameObject soundT;
 
@@ -74,7 +74,7 @@ public class TouchScript : MonoBehaviour
 	TouchScreenKeyboard keyboard4;
 
 
-	GameObject [] uyuz = new GameObject[7];
+	GameObject [] selectedOptions = new GameObject[7];
 	
 	/// <summary>
 	/// Resets the time scale in case a game scene left it paused or slowed, and clears the
@@ -105,11 +105,11 @@ public class TouchScript : MonoBehaviour
 			
 			// Seeds one high-score key per game type and game count, e.g. "ihaleli5" or
 			// "gommeli21", 4 x 5 = 20 keys in all, each starting at -3000.
-			for(int i=0; i<4; i++)//type
+			for(int i=0; i<gameTypes.Length; i++)//type
 			{
-				for(int j=0; j<5; j++)//gamecount
+				for(int j=0; j<gameCounts.Length; j++)//gamecount
 				{
-					PlayerPrefs.SetInt(newString[i]+newInt[j], -3000);
+					PlayerPrefs.SetInt(gameTypes[i]+gameCounts[j], -3000);
 				}
 			}
 				
@@ -119,11 +119,11 @@ public class TouchScript : MonoBehaviour
 		// other order, the scores of the finished game would be overwritten by the stored ones.
 		if(ZClass.finishedGame)
 		{
-			for(int i=0; i<4; i++)//type
+			for(int i=0; i<gameTypes.Length; i++)//type
 			{
-				for(int j=0; j<5; j++)//gamecount
+				for(int j=0; j<gameCounts.Length; j++)//gamecount
 				{
-					PlayerPrefs.SetInt(newString[i]+newInt[j], ZClass.highScore[i,j]);
+					PlayerPrefs.SetInt(gameTypes[i]+gameCounts[j], ZClass.highScore[i,j]);
 				}
 			}
 			ZClass.finishedGame=false;
@@ -134,13 +134,13 @@ public class TouchScript : MonoBehaviour
 		// Picks the currently selected option object of each setting group. The 1-based settings
 		// are shifted to 0-based indexes; "ustecikma", "music" and "SFX" are already 0-based. A
 		// stored value outside the array length throws here.
-		uyuz[0]=animSpeed[(PlayerPrefs.GetInt("animationSpeed")-1)];//loading setitngs
-		uyuz[1]=gamesToWin[(PlayerPrefs.GetInt("gamesToWin")-1)];
-		uyuz[2]=forceHigherCard[(PlayerPrefs.GetInt("ustecikma"))];
-		uyuz[3]=musicSet[(PlayerPrefs.GetInt("music"))];
-		uyuz[4]=SFXset[(PlayerPrefs.GetInt("SFX"))];
-		uyuz[5]=esliMod[(PlayerPrefs.GetInt("TeamMode")-1)];
-		uyuz[6]=cardHide[(PlayerPrefs.GetInt("CardHide")-1)];
+		selectedOptions[0]=animSpeed[(PlayerPrefs.GetInt("animationSpeed")-1)];//loading setitngs
+		selectedOptions[1]=gamesToWin[(PlayerPrefs.GetInt("gamesToWin")-1)];
+		selectedOptions[2]=forceHigherCard[(PlayerPrefs.GetInt("ustecikma"))];
+		selectedOptions[3]=musicSet[(PlayerPrefs.GetInt("music"))];
+		selectedOptions[4]=SFXset[(PlayerPrefs.GetInt("SFX"))];
+		selectedOptions[5]=esliMod[(PlayerPrefs.GetInt("TeamMode")-1)];
+		selectedOptions[6]=cardHide[(PlayerPrefs.GetInt("CardHide")-1)];
 		
 		setZclass();
 		soundT=GameObject.FindGameObjectWithTag("sound");
@@ -180,7 +180,7 @@ public class TouchScript : MonoBehaviour
 		ZClass.BigSpeed = ZClass.tableSpeed + spd/3;
 
 		int gtw=PlayerPrefs.GetInt("gamesToWin");
-		// Maps gamesToWin 1..5 to the same 5, 7, 11, 13, 21 as newInt. Any other value leaves
+		// Maps gamesToWin 1..5 to the same 5, 7, 11, 13, 21 as gameCounts. Any other value leaves
 		// AllGame unchanged.
 		if(gtw == 1)
 			ZClass.AllGame=5;
@@ -194,12 +194,12 @@ public class TouchScript : MonoBehaviour
 			ZClass.AllGame=21;
 		
 		// Uses the same keys as the seeding loop in Start; the row order of highScore follows
-		// newString.
-		for(int i=0; i<4; i++)//type
+		// gameTypes.
+		for(int i=0; i<gameTypes.Length; i++)//type
 		{
-			for(int j=0; j<5; j++)//gamecount
+			for(int j=0; j<gameCounts.Length; j++)//gamecount
 			{
-				ZClass.highScore[i,j]=PlayerPrefs.GetInt(newString[i]+newInt[j]);
+				ZClass.highScore[i,j]=PlayerPrefs.GetInt(gameTypes[i]+gameCounts[j]);
 			}
 		}
 	}
@@ -583,63 +583,63 @@ public class TouchScript : MonoBehaviour
 						{
 							PlayerPrefs.SetInt("animationSpeed", 1);
 							PlayerPrefs.Save();
-							uyuz[0]=col.collider.gameObject;
+							selectedOptions[0]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "medium")
 						{
 							PlayerPrefs.SetInt("animationSpeed", 2);
 							PlayerPrefs.Save();
-							uyuz[0]=col.collider.gameObject;
+							selectedOptions[0]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "fast")
 						{
 							PlayerPrefs.SetInt("animationSpeed", 3);
 							PlayerPrefs.Save();
-							uyuz[0]=col.collider.gameObject;
+							selectedOptions[0]=col.collider.gameObject;
 						}
 						// games to win
 						else if(col.collider.name == "5")
 						{
 							PlayerPrefs.SetInt("gamesToWin", 1);
 							PlayerPrefs.Save();
-							uyuz[1]=col.collider.gameObject;
+							selectedOptions[1]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "7")
 						{
 							PlayerPrefs.SetInt("gamesToWin", 2);
 							PlayerPrefs.Save();
-							uyuz[1]=col.collider.gameObject;
+							selectedOptions[1]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "11")
 						{
 							PlayerPrefs.SetInt("gamesToWin", 3);
 							PlayerPrefs.Save();
-							uyuz[1]=col.collider.gameObject;
+							selectedOptions[1]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "13")
 						{
 							PlayerPrefs.SetInt("gamesToWin", 4);
 							PlayerPrefs.Save();
-							uyuz[1]=col.collider.gameObject;
+							selectedOptions[1]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "21")
 						{
 							PlayerPrefs.SetInt("gamesToWin", 5);
 							PlayerPrefs.Save();
-							uyuz[1]=col.collider.gameObject;
+							selectedOptions[1]=col.collider.gameObject;
 						}
 						// force card switch, no option in ihale
 						else if(col.collider.name == "yes")
 						{
 							PlayerPrefs.SetInt("ustecikma", 0);
 							PlayerPrefs.Save();
-							uyuz[2]=col.collider.gameObject;
+							selectedOptions[2]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "no")
 						{
 							PlayerPrefs.SetInt("ustecikma", 1);
 							PlayerPrefs.Save();
-							uyuz[2]=col.collider.gameObject;
+							selectedOptions[2]=col.collider.gameObject;
 						}
 						// music(sound item)
 						else if(col.collider.name == "on")
@@ -650,7 +650,7 @@ public class TouchScript : MonoBehaviour
 								soundT.audio.Play();
 							PlayerPrefs.SetInt("music", 0);
 							PlayerPrefs.Save();
-							uyuz[3]=col.collider.gameObject;
+							selectedOptions[3]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "off")
 						{
@@ -658,52 +658,52 @@ public class TouchScript : MonoBehaviour
 								soundT.audio.Stop();
 							PlayerPrefs.SetInt("music", 1);
 							PlayerPrefs.Save();
-							uyuz[3]=col.collider.gameObject;
+							selectedOptions[3]=col.collider.gameObject;
 						}
 						// sounds effects
 						else if(col.collider.name == "on1")
 						{
 							PlayerPrefs.SetInt("SFX", 0);
 							PlayerPrefs.Save();
-							uyuz[4]=col.collider.gameObject;
+							selectedOptions[4]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "off1")
 						{
 							PlayerPrefs.SetInt("SFX", 1);
 							PlayerPrefs.Save();
-							uyuz[4]=col.collider.gameObject;
+							selectedOptions[4]=col.collider.gameObject;
 						}
 						// teams mode
 						else if(col.collider.name == "1playersingle")
 						{
 							PlayerPrefs.SetInt("TeamMode", 1);
 							PlayerPrefs.Save();
-							uyuz[5]=col.collider.gameObject;
+							selectedOptions[5]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "2player")
 						{
 							PlayerPrefs.SetInt("TeamMode", 2);
 							PlayerPrefs.Save();
-							uyuz[5]=col.collider.gameObject;
+							selectedOptions[5]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "1playerboth")
 						{
 							PlayerPrefs.SetInt("TeamMode", 3);
 							PlayerPrefs.Save();
-							uyuz[5]=col.collider.gameObject;
+							selectedOptions[5]=col.collider.gameObject;
 						}
 						// card hiding
 						else if(col.collider.name == "NoHide")
 						{
 							PlayerPrefs.SetInt("CardHide", 1);
 							PlayerPrefs.Save();
-							uyuz[6]=col.collider.gameObject;
+							selectedOptions[6]=col.collider.gameObject;
 						}
 						else if(col.collider.name == "Hide")
 						{
 							PlayerPrefs.SetInt("CardHide", 2);
 							PlayerPrefs.Save();
-							uyuz[6]=col.collider.gameObject;
+							selectedOptions[6]=col.collider.gameObject;
 						}
 					}
 				}
@@ -713,13 +713,13 @@ public class TouchScript : MonoBehaviour
 
 		// Runs every frame, so the toggler targets follow the option objects while the menu
 		// slides. Each target is offset by yMargin and pinned at z 0.5.
-		ZClass.asDestination= new Vector3(uyuz[0].transform.position.x, uyuz[0].transform.position.y+yMargin, 0.5f);
-		ZClass.gtwDestination= new Vector3(uyuz[1].transform.position.x, uyuz[1].transform.position.y+yMargin, 0.5f);
-		ZClass.fhcDestination= new Vector3(uyuz[2].transform.position.x, uyuz[2].transform.position.y+yMargin, 0.5f);
-		ZClass.musicDestination= new Vector3(uyuz[3].transform.position.x, uyuz[3].transform.position.y+yMargin, 0.5f);
-		ZClass.SFXdestination= new Vector3(uyuz[4].transform.position.x, uyuz[4].transform.position.y+yMargin, 0.5f);
-		ZClass.esliModdestination= new Vector3(uyuz[5].transform.position.x, uyuz[5].transform.position.y+yMargin, 0.5f);
-		ZClass.cardHidedestination= new Vector3(uyuz[6].transform.position.x, uyuz[6].transform.position.y+yMargin, 0.5f);
+		ZClass.asDestination= new Vector3(selectedOptions[0].transform.position.x, selectedOptions[0].transform.position.y+yMargin, 0.5f);
+		ZClass.gtwDestination= new Vector3(selectedOptions[1].transform.position.x, selectedOptions[1].transform.position.y+yMargin, 0.5f);
+		ZClass.fhcDestination= new Vector3(selectedOptions[2].transform.position.x, selectedOptions[2].transform.position.y+yMargin, 0.5f);
+		ZClass.musicDestination= new Vector3(selectedOptions[3].transform.position.x, selectedOptions[3].transform.position.y+yMargin, 0.5f);
+		ZClass.SFXdestination= new Vector3(selectedOptions[4].transform.position.x, selectedOptions[4].transform.position.y+yMargin, 0.5f);
+		ZClass.esliModdestination= new Vector3(selectedOptions[5].transform.position.x, selectedOptions[5].transform.position.y+yMargin, 0.5f);
+		ZClass.cardHidedestination= new Vector3(selectedOptions[6].transform.position.x, selectedOptions[6].transform.position.y+yMargin, 0.5f);
 
 		// Eases toward the destination by a fraction of the remaining distance each frame. It gets
 		// close but never exactly there.
