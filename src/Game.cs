@@ -19,8 +19,8 @@ public class Game : MonoBehaviour {
 	/// </summary>
 	bool[,] Deck = new bool[4,13];
 
-	int x1;
-	int x2;
+	int suitIndex;
+	int rankIndex;
 
 	public GameObject[] handText = new GameObject[4];
 
@@ -29,15 +29,15 @@ public class Game : MonoBehaviour {
 		ZClass.check = false;
 		ZClass.elReady = false;
 		
-		for(int i = 0; i < 4; i++){
+		for(int i = 0; i < NoOfPlayers; i++){
 			
 			handText[i].GetComponent<TextMesh>().text = string.Empty;
 			ZClass.ElArray[i] = 0;
 		}
 		
-		for(int i = 0; i < 4; i++){
+		for(int i = 0; i < NoOfPlayers; i++){
 			
-			for(int j = 0; j < 4; j++){
+			for(int j = 0; j < ubSuit; j++){
 				
 				ZClass.playerSuitCount[i,j] = 0;
 				
@@ -62,8 +62,8 @@ public class Game : MonoBehaviour {
 	
 	void InitializeDeck(){
 		
-		for(int i = 0; i < 4; i++){
-			for(int j = 0; j < 13; j++){
+		for(int i = 0; i < ubSuit; i++){
+			for(int j = 0; j < ubNumber; j++){
 				Deck[i,j] = false;
 			}
 		}
@@ -80,17 +80,17 @@ public class Game : MonoBehaviour {
 				// Redraws until an unused card turns up. 4 players x 13 cards uses all 52, so the
 				// last draw only succeeds on the one free slot, but it always ends.
 				do{
-					x1 = Random.Range(lb,ubSuit);
-					x2 = Random.Range(lb,ubNumber);
+					suitIndex = Random.Range(lb,ubSuit);
+					rankIndex = Random.Range(lb,ubNumber);
 				}
-				while(Deck[x1,x2]);
+				while(Deck[suitIndex,rankIndex]);
 				
 				
-				Deck[x1,x2] = true;
+				Deck[suitIndex,rankIndex] = true;
 				
 				// Encodes a card as suit*100 + rank, with suit 1..4 and rank 2..14. For example
-				// x1=2, x2=11 gives 300 + 13 = 313.
-				ZClass.PlayerCards[p , c] = ((x1+1)*100) + (x2+2);
+				// suitIndex=2, rankIndex=11 gives 300 + 13 = 313.
+				ZClass.PlayerCards[p , c] = ((suitIndex+1)*100) + (rankIndex+2);
 				
 				
 			}

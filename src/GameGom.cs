@@ -15,8 +15,8 @@ public class GameGom : MonoBehaviour {
 	/// </summary>
 	bool[,] Deck = new bool[4,13];
 	
-	int x1;
-	int x2;
+	int suitIndex;
+	int rankIndex;
 	
 	public GameObject[] handText = new GameObject[3];
 	
@@ -30,7 +30,7 @@ public class GameGom : MonoBehaviour {
 		ZClass.reCheck = false;
 		ZClass.gomCardCount = 0;
 		
-		for(int i = 0; i < 3; i++){
+		for(int i = 0; i < NoOfPlayers; i++){
 			
 			handText[i].GetComponent<TextMesh>().text = string.Empty;
 			ZClass.ElArrayGom[i] = 0;
@@ -53,8 +53,8 @@ public class GameGom : MonoBehaviour {
 	
 	void InitializeDeck(){
 		
-		for(int i = 0; i < 4; i++){
-			for(int j = 0; j < 13; j++){
+		for(int i = 0; i < ubSuit; i++){
+			for(int j = 0; j < ubNumber; j++){
 				Deck[i,j] = false;
 				// placeHolderDeck is cleared on the same 4x13 grid as Deck.
 				ZClass.placeHolderDeck[i,j] = false;
@@ -72,15 +72,15 @@ public class GameGom : MonoBehaviour {
 			for(c = 0; c < 16; c++){
 				
 				do{
-					x1 = Random.Range(lb,ubSuit);
-					x2 = Random.Range(lb,ubNumber);
+					suitIndex = Random.Range(lb,ubSuit);
+					rankIndex = Random.Range(lb,ubNumber);
 				}
-				while(Deck[x1,x2]);
+				while(Deck[suitIndex,rankIndex]);
 				
 			
-				Deck[x1,x2] = true;
+				Deck[suitIndex,rankIndex] = true;
 
-				ZClass.PlayerCardsGom[p , c] =  ( (x1+1) * 100) + (x2+2);
+				ZClass.PlayerCardsGom[p , c] =  ( (suitIndex+1) * 100) + (rankIndex+2);
 
 
 			}
