@@ -40,7 +40,7 @@ public class CardTeam : MonoBehaviour
 		tableSpeed = ZClass.tableSpeed;
 		handOverSpeed = ZClass.handOverSpeed;
 
-        screenRatio = (float)Screen.width / (float)Screen.height;
+        screenRatio = Screen.width / (float)Screen.height;
         ratio = screenRatio / defaultRatio;
 		getBiggerSpeed = ZClass.BigSpeed;
 	}

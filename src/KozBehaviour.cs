@@ -6,7 +6,7 @@ public class KozBehaviour : MonoBehaviour {
 	private float defaultRatio=0.5625f;//9:16
 	
 	void Start () {
-		screenRatio=(float)Screen.width/(float)Screen.height;
+		screenRatio=Screen.width/(float)Screen.height;
 		// Scales x by screen aspect relative to 9:16. On a 3:4 screen the ratio is 0.75/0.5625 ≈
 		// 1.33, so x = 3 becomes 4.
 		ratio = screenRatio/defaultRatio;
