@@ -126,21 +126,21 @@ public class ElTablosu : MonoBehaviour
     /// The first round picks a random leader from 1 to 4; later rounds pass the lead on in turn,
     /// wrapping 4 back to 1.
     /// </summary>
-    void GetFirstPlayer() //Finds and Sets the Playsturn which is & Playturn for the first hand of the round
+    void GetFirstPlayer() //Finds and Sets firstPlayer & playTurn for the first hand of the round
     {
-        if (ZClass.Playerturn == 0)
+        if (ZClass.firstPlayer == 0)
         {
             ZClass.playTurn = Random.Range(1, 5);
-			ZClass.Playerturn = ZClass.playTurn;
+			ZClass.firstPlayer = ZClass.playTurn;
         }
         else
         {
-            ZClass.Playerturn++;
-            if (ZClass.Playerturn > 4)
+            ZClass.firstPlayer++;
+            if (ZClass.firstPlayer > 4)
             {
-                ZClass.Playerturn = 1;
+                ZClass.firstPlayer = 1;
             }
-            ZClass.playTurn = ZClass.Playerturn;
+            ZClass.playTurn = ZClass.firstPlayer;
         }
     }
 

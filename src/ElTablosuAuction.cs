@@ -217,23 +217,23 @@ public class ElTablosuAuction : MonoBehaviour {
     }
 
     /// <summary>
-    /// Playerturn 0 means no earlier round, so the opener is random in 1-4; otherwise the opening
+    /// firstPlayer 0 means no earlier round, so the opener is random in 1-4; otherwise the opening
     /// seat rotates one place.
     /// </summary>
     void GetFirstPlayer() {
-        if (ZClass.Playerturn == 0)
+        if (ZClass.firstPlayer == 0)
         {
             ZClass.playTurn = UnityEngine.Random.Range(1, 5);
-            ZClass.Playerturn = ZClass.playTurn;
+            ZClass.firstPlayer = ZClass.playTurn;
         }
         else
         {
-            ZClass.Playerturn++;
-            if (ZClass.Playerturn > 4)
+            ZClass.firstPlayer++;
+            if (ZClass.firstPlayer > 4)
             {
-                ZClass.Playerturn = 1;
+                ZClass.firstPlayer = 1;
             }
-            ZClass.playTurn = ZClass.Playerturn;
+            ZClass.playTurn = ZClass.firstPlayer;
         }
     }
 

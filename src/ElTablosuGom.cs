@@ -207,19 +207,19 @@ public class ElTablosuGom : MonoBehaviour {
     /// First round draws the opener from 1-3; later rounds rotate it one seat modulo 3.
     /// </summary>
     void GetFirstPlayer() {
-        if (ZClass.Playerturn == 0)
+        if (ZClass.firstPlayer == 0)
         {
             ZClass.playTurn = UnityEngine.Random.Range(1, 4);
-            ZClass.Playerturn = ZClass.playTurn;
+            ZClass.firstPlayer = ZClass.playTurn;
         }
         else
         {
-            ZClass.Playerturn++;
-            if (ZClass.Playerturn > 3)
+            ZClass.firstPlayer++;
+            if (ZClass.firstPlayer > 3)
             {
-                ZClass.Playerturn = 1;
+                ZClass.firstPlayer = 1;
             }
-            ZClass.playTurn = ZClass.Playerturn;
+            ZClass.playTurn = ZClass.firstPlayer;
         }
     }
 

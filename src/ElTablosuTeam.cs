@@ -556,25 +556,25 @@ public class ElTablosuTeam : MonoBehaviour
         }
     }
     /// <summary>
-    /// ZClass.Playerturn remembers the last opener across hands: 0 means none yet, so the opener is
+    /// ZClass.firstPlayer remembers the last opener across hands: 0 means none yet, so the opener is
     /// random in 1 to 4 (Random.Range's upper bound is exclusive); otherwise it rotates one seat
     /// clockwise, wrapping 4 to 1.
     /// </summary>
     void GetFirstPlayer()
     {
-        if (ZClass.Playerturn == 0)
+        if (ZClass.firstPlayer == 0)
         {
             ZClass.playTurn = Random.Range(1, 5);
-            ZClass.Playerturn = ZClass.playTurn;
+            ZClass.firstPlayer = ZClass.playTurn;
         }
         else
         {
-            ZClass.Playerturn = ZClass.Playerturn + 1;
-            if (ZClass.Playerturn > 4)
+            ZClass.firstPlayer = ZClass.firstPlayer + 1;
+            if (ZClass.firstPlayer > 4)
             {
-                ZClass.Playerturn = 1;
+                ZClass.firstPlayer = 1;
             }
-            ZClass.playTurn = ZClass.Playerturn;
+            ZClass.playTurn = ZClass.firstPlayer;
         }
     }
     /// <summary>

@@ -158,7 +158,7 @@ public class TouchScript : MonoBehaviour
 			ZClass.names[i]= PlayerPrefs.GetString("Player" + (i+1));
 			ZClass.scores[i]=0;
 		}
-		ZClass.Playerturn=0;
+		ZClass.firstPlayer=0;
 		ZClass.CurrentGame=1;
 		ZClass.usteCikma=PlayerPrefs.GetInt("ustecikma");
 		ZClass.music=PlayerPrefs.GetInt("music");

@@ -24,7 +24,7 @@ public class ZClass : MonoBehaviour {
 	public static int TeamMode;
 
 	public static int CurrentGame;//the game number is kept here
-	public static int Playerturn;//whos turn is it
+	public static int firstPlayer;//who opened the bidding this round, 0 before the first round
 	/// <summary>
 	/// Holds 5, 7, 11, 13 or 21, set from the gamesToWin setting.
 	/// </summary>
